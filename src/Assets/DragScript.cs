@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class DragScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	public void OnMouseDrag(){
+      transform.position= Input.mousePosition;
+
+		transform.GetComponentInParent<BoxCollider2D> ().enabled = true;
+
+	}
+}

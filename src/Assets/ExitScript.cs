@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ExitScript : MonoBehaviour {
+
+	public void ExitGame(){
+		Application.Quit ();
+	}
+}
