@@ -220,9 +220,9 @@ public static class Scenes {
 	}
 
 	static GameObject Goto (string name, float x, float y, string scene, GameObject parent = null) {
-		var button = Button (name, x, y, null, parent);
-		var go = button.AddComponent<GotoScene> ();
-		Host.buttons [button] = () => go.LoadScene (scene);
+		GotoScene go = null;
+		var button = Button (name, x, y, () => go.LoadScene (scene), parent);
+		go = button.AddComponent<GotoScene> ();
 		return button;
 	}
 }
