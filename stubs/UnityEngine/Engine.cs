@@ -45,7 +45,7 @@ namespace UnityEngine {
 		}
 
 		public static void Frame () {
-			var now = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			var now = Active<MonoBehaviour> ().ToList ();
 			foreach (var b in now)
 				if (b.enabled && !b.started) {
 					b.started = true;
@@ -77,7 +77,7 @@ namespace UnityEngine {
 
 		// Enter on the first frame two boxes meet, Stay on the frames after, Exit on the frame they part.
 		static void Triggers () {
-			var boxes = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Collider2D> ()).Where (c => c.enabled).ToList ();
+			var boxes = Active<Collider2D> ().Where (c => c.enabled).ToList ();
 			var now = new List<(Collider2D, Collider2D)> ();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
@@ -97,11 +97,14 @@ namespace UnityEngine {
 			if (Input.mouseDown) {
 				var p = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 				var point = new Bounds (new Vector3 (p.x, p.y, 0), new Vector3 ());
-				pressed = objects.LastOrDefault (o => o.activeInHierarchy && o.components.OfType<Collider2D> ().Any (c => c.enabled && c.box.Intersects (point)));
+				pressed = Active<Collider2D> ().LastOrDefault (c => c.enabled && c.box.Intersects (point))?.gameObject;
 				if (pressed != null) Tell (pressed, "OnMouseDown", null, true);
 			} else if (Input.mouse && pressed != null) Tell (pressed, "OnMouseDrag", null, true);
 			if (!Input.mouse) pressed = null;
 		}
+
+		// the components of that kind on the active objects, in the scene's order
+		static IEnumerable<T> Active<T> () => objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ());
 
 		// A message is a method of that name on the scripts, private or not.
 		static void Tell (GameObject o, string message, object arg, bool enabledOnly) {
