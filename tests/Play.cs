@@ -290,6 +290,8 @@ public class KnifeGame : Play {
 		Assert.Equal (3, Saved);
 		Assert.NotEqual ("", Text ("GrindTime"));
 		Assert.NotNull (Shown ("Continue"));
+		Run ("key UpArrow");	// the round is saved once
+		Assert.Equal (3, Saved);
 	}
 
 	[Fact]

@@ -59,7 +59,7 @@ public class KnifeController : MonoBehaviour
             grindTime = 0;
         }
 
-        if(scoreTime > 0){
+        if(scoreTime > 0 && !nextDutyButton.activeSelf){
             if(Input.GetKeyDown(KeyCode.UpArrow)){
                 grindTimeText.text = (Time.time - scoreTime).ToString();
                 if(Time.time - scoreTime < 0.2f){

@@ -39,6 +39,8 @@ namespace UnityEngine {
 			Engine.objects.Add (this);
 		}
 
+		public bool activeSelf => active;
+
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActive (bool value) {
