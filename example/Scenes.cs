@@ -150,27 +150,26 @@ public static class Scenes {
 		knife.nextDutyButton.SetActive (false);
 	}
 
-	// Here the camera maps a screen pixel to a world unit, as DragScript takes the pointer's pixels for a place.
 	static void Pairs () {
-		var camera = MainCamera (400, 300, 300);
+		var camera = MainCamera ();
 		for (int i = 0; i < 8; i++) {
-			var panel = Art<SpriteRenderer> ("Panel" + (i + 1), 50 + 100 * i, 520, 60, 60);
+			var panel = Art<SpriteRenderer> ("Panel" + (i + 1), -5.5f + 1.5f * i, 3.5f, 1, 1);
 			panel.tag = "varpan" + (i + 1);
 			panel.AddComponent<BoxCollider2D> ();
 			panel.AddComponent<ColliderScript> ();
 			panel.AddComponent<PairVariableScript> ();
 		}
-		var clues = Make ("DragPanel1", 370, 200);
+		var clues = Make ("DragPanel1", 0, -2);
 		clues.AddComponent<GridLayoutGroup> ();
 		for (int i = 0; i < 16; i++) {
-			var clue = Art<SpriteRenderer> ("ImageClue" + (i + 1), 250 + 80 * (i % 4), 80 + 80 * (i / 4), 40, 40, clues);
+			var clue = Art<SpriteRenderer> ("ImageClue" + (i + 1), -2 + 1.5f * (i % 4), -4 + 1.5f * (i / 4), 0.6f, 0.6f, clues);
 			clue.AddComponent<DragScript> ();
 			clue.AddComponent<BoxCollider2D> ();
 		}
 		var score = camera.AddComponent<ScoreScript> ();
-		score.scoretext = Label ("Score", 100, 420, "");
-		score.finalscoretext = Label ("FinalScore", 400, 420, "");
-		Goto ("Continue", 700, 40, "Ending");
+		score.scoretext = Label ("Score", -5, 2, "");
+		score.finalscoretext = Label ("FinalScore", 0, 2, "");
+		Goto ("Continue", 5, -4, "Ending");
 	}
 
 	static void Ending () {
@@ -184,11 +183,11 @@ public static class Scenes {
 		exit = Button ("Exit", 0, -2, () => exit.ExitGame ()).AddComponent<ExitScript> ();
 	}
 
-	static GameObject MainCamera (float x = 0, float y = 0, float size = 5) {
-		var camera = Make ("Main Camera", x, y);
+	static GameObject MainCamera () {
+		var camera = Make ("Main Camera", 0, 0);
 		camera.tag = "MainCamera";
-		camera.transform.position = new Vector3 (x, y, -10);
-		camera.AddComponent<Camera> ().orthographicSize = size;
+		camera.transform.position = new Vector3 (0, 0, -10);
+		camera.AddComponent<Camera> ().orthographicSize = 5;
 		return camera;
 	}
 

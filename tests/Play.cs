@@ -317,7 +317,7 @@ public class KnifeGame : Play {
 public class PairsGame : Play {
 
 	// clue i onto panel p
-	static string Drag (int i, int p) => $"drag {250 + 80 * ((i - 1) % 4)} {80 + 80 * ((i - 1) / 4)} {50 + 100 * (p - 1)} 520 0.5";
+	static string Drag (int i, int p) => $"drag {280 + 90 * ((i - 1) % 4)} {60 + 90 * ((i - 1) / 4)} {70 + 90 * (p - 1)} 510 0.5";
 
 	[Fact]
 	public void MatchingAllEightPairsGivesTheFinalScore () {
@@ -337,5 +337,8 @@ public class PairsGame : Play {
 		Assert.Equal ("a", Shown ("ImageClue1").tag);
 		Assert.Equal (Shown ("Panel1").transform.position, Shown ("ImageClue1").transform.position);
 		Assert.Equal ("Score:0", Text ("Score"));
+		Run ("drag 460 60 640 300 0.5");	// let go off the panels, a clue stays under the pointer
+		var at = Shown ("ImageClue3").transform.position;
+		Assert.Equal ((4f, 0f, 0f), (MathF.Round (at.x, 3), MathF.Round (at.y, 3), at.z));
 	}
 }

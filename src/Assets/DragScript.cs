@@ -13,7 +13,7 @@ public class DragScript : MonoBehaviour {
 	}
 
 	public void OnMouseDrag(){
-      transform.position= Input.mousePosition;
+      transform.position= (Vector2) Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
 		transform.GetComponentInParent<BoxCollider2D> ().enabled = true;
 
