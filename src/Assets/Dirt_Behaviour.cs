@@ -30,7 +30,7 @@ public class Dirt_Behaviour : MonoBehaviour
 
         GameObject temporaryAudioHost = new GameObject("Audio Thing");
 
-        AudioSource audioSource = temporaryAudioHost.AddComponent<AudioSource>() as AudioSource;
+        AudioSource audioSource = temporaryAudioHost.AddComponent<AudioSource>();
         audioSource.clip = clip;
 
         audioSource.Play();
